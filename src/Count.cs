@@ -1,0 +1,10 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty component; it holds no state or behaviour.
+/// </summary>
+public class Count : MonoBehaviour {
+
+	public Count()
+	{}
+}

@@ -1,0 +1,30 @@
+using UnityEngine;
+
+/// <summary>
+/// Toggles a movie texture on this renderer's material when the key is pressed.
+/// </summary>
+public class testvideo : MonoBehaviour {
+	// Use this for initialization
+	public testvideo () {
+	
+	}
+	void start(){
+		((MovieTexture)this.GetComponent<Renderer>().material.mainTexture).Play ();
+	}
+	// Update is called once per frame
+	void Update () {
+		if (Input.GetKeyDown ("a")) {
+			
+			Renderer Cubedelatexture = this.GetComponent<Renderer>();
+			// The cast fails unless the material's main texture is a MovieTexture.
+			MovieTexture movie = (MovieTexture)Cubedelatexture.material.mainTexture;
+			
+			// Each press flips between playing and paused.
+			if(movie.isPlaying){
+				movie.Pause();
+			}else{
+				movie.Play();
+			}
+		}
+	}
+}
