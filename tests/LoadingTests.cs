@@ -1,4 +1,4 @@
-using UnityEngine;
+using System.IO;
 using Xunit;
 
 // Scripts keep their state in statics, so the tests run one at a time.
@@ -9,20 +9,12 @@ public class LoadingTests
 	[Fact]
 	public void LoadingScreenLoadsTheMenuAfterThreeAndAHalfSeconds()
 	{
-		PlayerLoop.Clear();
-		Application.levelToLoad = -1;
-		var loading = new GameObject("Loading");
-		loading.AddComponent<Chargement>();
-		PlayerLoop.Add(loading);
-		for (int frame = 0; frame < 200; frame++)
-		{
-			PlayerLoop.Frame();
-		}
-		Assert.Equal(-1, Application.levelToLoad);
-		for (int frame = 0; frame < 20; frame++)
-		{
-			PlayerLoop.Frame();
-		}
-		Assert.Equal(1, Application.levelToLoad);
+		var host = new Host(TextWriter.Null);
+		host.Load(0);
+		host.Run("200:");
+		Assert.NotNull(host.Find("Loading"));
+		host.Run("20:");
+		Assert.Null(host.Find("Loading"));
+		Assert.NotNull(host.Find("Menu"));
 	}
 }
