@@ -32,9 +32,9 @@ public class Shoot2 : MonoBehaviour {
         // press, later than player one's.
         if (Delay2 > 0.1f && Delay2 < 0.2f)
         {
-            // Players two and one are skipped in 2v2. The squared-distance test means within 2
-            // units on each axis.
-            if (Shoot.distance(MoveJoueur2.Posx, MoveJoueur.Posx) < 4 && Shoot.distance(MoveJoueur2.Posy, MoveJoueur.Posy) < 4 && !InitialisationPerso.DeuxVsDeux)
+            // Player one is an opponent in both modes, so there is no team check. The
+            // squared-distance test means within 2 units on each axis.
+            if (Shoot.distance(MoveJoueur2.Posx, MoveJoueur.Posx) < 4 && Shoot.distance(MoveJoueur2.Posy, MoveJoueur.Posy) < 4)
             {
                 // The opponent must be on the side the attacker faces. Rotate 1 means facing +x,
                 // and any other value counts as facing left.
