@@ -78,6 +78,14 @@ public static class Scenes
 		Prefab("FoudreDroite", "FoudreDroite").transform.SetParent(traps.Foudre.transform);
 		Prefab("FoudreGauche", "FoudreGauche").transform.SetParent(traps.Foudre.transform);
 
+		// The sign updates before the life displays, so that the end-of-match reset of
+		// MovePencarte.Bouge is not undone in the same frame.
+		GameObject sign = Make("Sign");
+		sign.transform.position = new Vector2(0, -8);
+		sign.AddComponent<SpriteRenderer>();
+		sign.AddComponent<Animator>();
+		Fill(sign.AddComponent<MovePencarte>(), name => new Sprite { name = name });
+
 		Transform heart = Prefab("Heart", "AddCoeur").transform;
 		Sprite[] lives = Enumerable.Range(1, 9).Select(i => new Sprite { name = "Life" + i }).ToArray();
 		for (int i = 1; i <= 4; i++)
@@ -90,12 +98,6 @@ public static class Scenes
 			life.FullLife = lives;
 			life.createLife = heart;
 		}
-
-		GameObject sign = Make("Sign");
-		sign.transform.position = new Vector2(0, -8);
-		sign.AddComponent<SpriteRenderer>();
-		sign.AddComponent<Animator>();
-		Fill(sign.AddComponent<MovePencarte>(), name => new Sprite { name = name });
 
 		Make("Ground").tag = "Sol";
 		Make("Barrel").tag = "Tonneau";
