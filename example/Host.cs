@@ -16,7 +16,7 @@ public class Host
 	readonly TextWriter output;
 	readonly Dictionary<GameObject, string> shown = new Dictionary<GameObject, string>();
 	string layers = "";
-	public int frame;
+	int frame;
 
 	public Host(TextWriter output)
 	{
