@@ -82,7 +82,8 @@ public class Host
 	}
 
 	/// <summary>
-	/// Physics' part: enter, exit and hit tell both objects of the contact; at moves an object.
+	/// Physics' part: enter, exit and hit tell both objects of the contact, hit unless their
+	/// colliders ignore each other; at moves an object.
 	/// </summary>
 	void Contact(string[] contact)
 	{
@@ -107,6 +108,11 @@ public class Host
 				b.SendMessage("OnTriggerExit2D", new Collider2D(a));
 				break;
 			case "hit":
+				if (Physics2D.GetIgnoreCollision(a.GetComponent<Collider2D>(), b.GetComponent<Collider2D>()))
+				{
+					Print(a.name + " and " + b.name + " pass each other");
+					break;
+				}
 				a.SendMessage("OnCollisionEnter2D", new Collision2D(b));
 				b.SendMessage("OnCollisionEnter2D", new Collision2D(a));
 				break;

@@ -104,8 +104,8 @@ public static class Scenes
 	}
 
 	/// <summary>
-	/// A player prefab: its tag, Animator, body, one child, its movement and attack scripts with the
-	/// effects and the projectile they spawn, and Collision.
+	/// A player prefab: its tag, Animator, body and collider, one child, its movement and attack
+	/// scripts with the effects and the projectile they spawn, and Collision.
 	/// </summary>
 	static Transform Player(int number, string name)
 	{
@@ -113,6 +113,7 @@ public static class Scenes
 		Prefab(name + "Sprite", "Untagged").transform.SetParent(player.transform);
 		player.AddComponent<Animator>();
 		player.AddComponent<Rigidbody2D>();
+		player.AddComponent<Collider2D>();
 		Type[] moves = { typeof(MoveJoueur), typeof(MoveJoueur2), typeof(MoveJoueur3), typeof(MoveJoueur4) };
 		Type[] shoots = { typeof(Shoot), typeof(Shoot2), typeof(Shoot3), typeof(Shoot4) };
 		Fill(player.AddComponent(moves[number - 1]), Effect);
@@ -121,6 +122,7 @@ public static class Scenes
 
 		GameObject bullet = Prefab("Bullet" + number, "Bullet");
 		bullet.AddComponent<Rigidbody2D>();
+		bullet.AddComponent<Collider2D>();
 		var impact = bullet.AddComponent<Impact>();
 		impact.NumJoueurShoot = number;
 		Fill(impact, Effect);

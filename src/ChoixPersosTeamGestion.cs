@@ -79,11 +79,13 @@ public class ChoixPersosTeamGestion : MonoBehaviour {
 		}
 		else
 		{
-			// Actualj3 and Actualj4 are switched on here regardless of player count, unlike the
-			// other per-slot objects.
+			// Actualj3 and Actualj4 are switched on only for players who are in, like the other
+			// per-slot objects.
 			Actualj2.SetActive(true);
-			Actualj3.SetActive(true);
-			Actualj4.SetActive(true);
+			if (MenuPerso.NombreJoueurMenu > 2)
+			{Actualj3.SetActive(true);}
+			if (MenuPerso.NombreJoueurMenu > 3)
+			{Actualj4.SetActive(true);}
 			Actualj12.SetActive(true);
 			Actualj22.SetActive(true);
 			if (MenuPerso.NombreJoueurMenu > 2)

@@ -21,12 +21,12 @@ public class Collision : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		// Lightning immunity counters drop 0.1 per frame, not per second, and every instance of
-		// this script decrements all four, so they fall faster with more players.
-		MoveJoueur.delayimufoudre -= 0.1f;
-		MoveJoueur2.delayimufoudre -= 0.1f;
-		MoveJoueur3.delayimufoudre -= 0.1f;
-		MoveJoueur4.delayimufoudre -= 0.1f;
+		// Lightning immunity counters drop 0.1 per frame, not per second; each player's instance
+		// of this script lowers its own player's counter.
+		if (gameObject.tag == "Player") {MoveJoueur.delayimufoudre -= 0.1f;}
+		if (gameObject.tag == "Player2") {MoveJoueur2.delayimufoudre -= 0.1f;}
+		if (gameObject.tag == "Player3") {MoveJoueur3.delayimufoudre -= 0.1f;}
+		if (gameObject.tag == "Player4") {MoveJoueur4.delayimufoudre -= 0.1f;}
 	}
 
 	void OnCollisionEnter2D(Collision2D coll)

@@ -8,25 +8,27 @@ public class Impact : MonoBehaviour {
 	public int NumJoueurShoot;
 
 	/// <summary>
-	/// Layers 9/10 and 9/11 are reset to collide first, since collision ignores are global and
-	/// earlier bullets may have changed them.
+	/// Layers 9/10 and 9/11 are left to collide: an ignore between layers is global and would hold
+	/// for every bullet in flight, so the team's own players are passed per bullet instead.
 	/// </summary>
 	void Start () 
 	{
 		Physics2D.IgnoreLayerCollision (9, 10, false);
 		Physics2D.IgnoreLayerCollision (9, 11, false);
-		// In two-against-two, a bullet from players 1 or 3 ignores layer 10 and one from 2 or 4
-		// ignores layer 11. The setting is global, so the last bullet started decides it for all
-		// bullets in flight.
+		// In two-against-two, a bullet from players 1 or 3 passes players 1 and 3, and one from 2
+		// or 4 passes players 2 and 4. The ignore holds for this bullet alone, so bullets of both
+		// teams can be in flight at once.
 		if (InitialisationPerso.DeuxVsDeux == true) 
 		{
 			if (NumJoueurShoot == 1 || NumJoueurShoot ==3 )
 			{
-				Physics2D.IgnoreLayerCollision(9,10, true);
+				Physics2D.IgnoreCollision(GetComponent<Collider2D>(), GameObject.FindWithTag("Player").GetComponent<Collider2D>());
+				Physics2D.IgnoreCollision(GetComponent<Collider2D>(), GameObject.FindWithTag("Player3").GetComponent<Collider2D>());
 			}
 			else if (NumJoueurShoot == 2 || NumJoueurShoot ==4)
 			{
-				Physics2D.IgnoreLayerCollision(9,11, true);
+				Physics2D.IgnoreCollision(GetComponent<Collider2D>(), GameObject.FindWithTag("Player2").GetComponent<Collider2D>());
+				Physics2D.IgnoreCollision(GetComponent<Collider2D>(), GameObject.FindWithTag("Player4").GetComponent<Collider2D>());
 			}
 		}
 	}

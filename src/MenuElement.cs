@@ -53,8 +53,8 @@ public class MenuElement : MonoBehaviour
 		
 		
 		
-		// Return uses GetKey, so holding it keeps firing the action every frame.
-		if (Input.GetButtonDown("Shootj1") || Input.GetButtonDown("Shootj2") || Input.GetButtonDown("Shootj3") || Input.GetButtonDown("Shootj4") || Input.GetKey(KeyCode.Return)) 
+		// Return counts on the frame it is pressed, so holding it fires the action once.
+		if (Input.GetButtonDown("Shootj1") || Input.GetButtonDown("Shootj2") || Input.GetButtonDown("Shootj3") || Input.GetButtonDown("Shootj4") || Input.GetKeyDown(KeyCode.Return)) 
 		{
 			if (ChoixButon == 1) 
 			{

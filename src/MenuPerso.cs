@@ -117,11 +117,11 @@ public class MenuPerso : MonoBehaviour
 		}
 		
 		
-		if (Input.GetButtonDown ("Start1") || Input.GetButtonDown ("Start2") || Input.GetButtonDown ("Start3") || Input.GetButtonDown ("Start4") || Input.GetKey (KeyCode.Return))
+		if (Input.GetButtonDown ("Start1") || Input.GetButtonDown ("Start2") || Input.GetButtonDown ("Start3") || Input.GetButtonDown ("Start4") || Input.GetKeyDown (KeyCode.Return))
 		{
 			Application.LoadLevel (3);
 		}
-		if (Input.GetButtonDown ("Jumpj1") || Input.GetButtonDown ("Jump2") || Input.GetButtonDown ("Jump3") || Input.GetButtonDown ("Jump4") || Input.GetKey (KeyCode.Escape)) 
+		if (Input.GetButtonDown ("Jumpj1") || Input.GetButtonDown ("Jump2") || Input.GetButtonDown ("Jump3") || Input.GetButtonDown ("Jump4") || Input.GetKeyDown (KeyCode.Escape)) 
 		{
 			Application.LoadLevel (0);
 		}

@@ -73,6 +73,7 @@ public class MoveJoueur : MonoBehaviour
         anim_Perso.SetBool("bJump", false);
         anim_Perso.SetBool("bDouble", false);
         iNbvie = 9;
+        iJoueurDead = 0;
 }
     /// <summary>
     /// Lowercase name, so Unity does not call this as its Awake message.

@@ -60,6 +60,7 @@ public class MoveJoueur2 : MonoBehaviour
         anim_Perso.SetBool("bJump", false);
         anim_Perso.SetBool("bDouble", false);
         iNbvie2 = 9;
+        iJoueurDead = 0;
     }
     /// <summary>
     /// Lowercase, so Unity never calls it as Awake.

@@ -64,8 +64,8 @@ public class MoveJoueur3 : MonoBehaviour {
     private int Move_Sound = 0;
 
     /// <summary>
-    /// Resets jumps, damage, animator flags and lives to 9. anim_Perso must already be set by an
-    /// Update call.
+    /// Resets jumps, damage, animator flags, lives to 9 and the dead flag. anim_Perso must already
+    /// be set by an Update call.
     /// </summary>
     public static void Relauch2()
     {
@@ -79,6 +79,7 @@ public class MoveJoueur3 : MonoBehaviour {
         anim_Perso.SetBool("bJump", false);
         anim_Perso.SetBool("bDouble", false);
         iNbvie3 = 9;
+        iJoueurDead = 0;
 
 
     }

@@ -60,6 +60,7 @@ public class MoveJoueur4 : MonoBehaviour {
         anim_Perso.SetBool("bJump", false);
         anim_Perso.SetBool("bDouble", false);
         iNbvie3 = 9;
+        iJoueurDead = 0;
 
 
     }

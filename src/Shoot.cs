@@ -102,10 +102,6 @@ public class Shoot : MonoBehaviour {
                     MoveJoueur3.Delay_Imuj3 = 0;
                     MoveJoueur3.iRepoussement = 2;
                 }
-                else
-                {
-                    Tirnormal = true;
-                }
             }
 
             if (distance(MoveJoueur.Posx, MoveJoueur4.Posx) < 4 && distance(MoveJoueur.Posy, MoveJoueur4.Posy) < 4)
@@ -131,14 +127,10 @@ public class Shoot : MonoBehaviour {
                     MoveJoueur4.Delay_Imuj3 = 0;
                     MoveJoueur4.iRepoussement = 2;
                 }
-                else
-                {
-                    Tirnormal = true;
-                }
             }
 
 
-            // Tirnormal is written by each in-range check in turn. A projectile is fired when it
+            // A strike in any of the three checks clears Tirnormal. A projectile is fired when it
             // is still true after all three.
             if (Tirnormal == true)
             {

@@ -91,10 +91,6 @@ public class Shoot2 : MonoBehaviour {
                         MoveJoueur3.Delay_Imuj3 = 0;
                         MoveJoueur3.iRepoussement = 2;
                     }
-                    else
-                    {
-                        Tirnormal = true;
-                    }
 
             }
 
@@ -121,10 +117,6 @@ public class Shoot2 : MonoBehaviour {
                     MoveJoueur4.Statue_Damagej3 = true;
                     MoveJoueur4.Delay_Imuj3 = 0;
                     MoveJoueur4.iRepoussement = 2;
-                }
-                else
-                {
-                    Tirnormal = true;
                 }
             }
 

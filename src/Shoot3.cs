@@ -93,10 +93,6 @@ public class Shoot3 : MonoBehaviour {
                         MoveJoueur2.Delay_Imuj2 = 0;
                         MoveJoueur2.iRepoussement = 2;
                     }
-                    else
-                    {
-                        Tirnormal = true;
-                    }
 
             }
 
@@ -124,13 +120,9 @@ public class Shoot3 : MonoBehaviour {
                     MoveJoueur4.Delay_Imuj3 = 0;
                     MoveJoueur4.iRepoussement = 2;
                 }
-                else
-                {
-                    Tirnormal = true;
-                }
             }
 
-			// A projectile is fired when no check left the flag false. Speed is 30 in the facing
+			// A projectile is fired when no check set the flag false. Speed is 30 in the facing
 			// direction.
 			if (Tirnormal == true)
             { 

@@ -89,10 +89,6 @@ public class Shoot4 : MonoBehaviour {
                         MoveJoueur2.Delay_Imuj2 = 0;
                         MoveJoueur2.iRepoussement = 2;
                     }
-                    else
-                    {
-                        Tirnormal = true;
-                    }
             }
 
             // Player three is an opponent in both modes.
@@ -118,10 +114,6 @@ public class Shoot4 : MonoBehaviour {
                     MoveJoueur3.Statue_Damagej3 = true;
                     MoveJoueur3.Delay_Imuj3 = 0;
                     MoveJoueur3.iRepoussement = 2;
-                }
-                else
-                {
-                    Tirnormal = true;
                 }
             }
 

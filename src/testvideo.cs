@@ -1,14 +1,15 @@
 using UnityEngine;
 
 /// <summary>
-/// Toggles a movie texture on this renderer's material when the key is pressed.
+/// Plays the movie texture on this renderer's material from the start, and toggles it when the key
+/// is pressed.
 /// </summary>
 public class testvideo : MonoBehaviour {
 	// Use this for initialization
 	public testvideo () {
 	
 	}
-	void start(){
+	void Start(){
 		((MovieTexture)this.GetComponent<Renderer>().material.mainTexture).Play ();
 	}
 	// Update is called once per frame

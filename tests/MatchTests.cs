@@ -88,7 +88,7 @@ public class MatchTests : Play
 		MoveJoueur2.iNbvie2 = 0;
 		Run("2:", "return", "");
 		Assert.NotNull(Find("Sign"));
-		Run("100:", "return");
+		Run("100:", "3: return");
 		Assert.NotNull(Find("Menu"));
 		Assert.Equal(9, MoveJoueur2.iNbvie2);
 		Assert.Equal(0, MoveJoueur2.iJoueurDead);
@@ -103,7 +103,7 @@ public class MatchTests : Play
 		MoveJoueur2.iNbvie2 = MoveJoueur4.iNbvie3 = 0;
 		Run("102:", "return", "");
 		Assert.NotNull(Find("Sign"));
-		Run("escape");
+		Run("3: escape");
 		Assert.NotNull(Find("Select"));
 	}
 

@@ -15,14 +15,16 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void KeyAPlaysTheMovieAndTheNextPressPausesIt()
+	public void TheMoviePlaysFromTheStartAndKeyAPausesAndPlaysIt()
 	{
 		host.Load(0);
 		var movie = (MovieTexture)Find("Video").GetComponent<Renderer>().material.mainTexture;
-		Run("a", "a");
+		Run("");
 		Assert.True(movie.isPlaying);
-		Run("", "a");
+		Run("a", "a");
 		Assert.False(movie.isPlaying);
+		Run("", "a");
+		Assert.True(movie.isPlaying);
 	}
 
 	[Fact]
@@ -35,8 +37,8 @@ public class MenuTests : Play
 		Assert.True(Has("Button4", "bPlay"));
 		Assert.False(Has("Button1", "bPlay"));
 		Assert.True(Has("Crea", "CreaFeedBack"));
-		Run("Shootj1");
-		Assert.Contains("OpenURL", output.ToString());
+		Run("3: return");
+		Assert.Single(output.ToString().Split('\n'), line => line.Contains("OpenURL"));
 	}
 
 	[Fact]
@@ -53,7 +55,7 @@ public class MenuTests : Play
 		Assert.Equal(4, MenuElement.ChoixButon);
 
 		host.Load(1);
-		Run("return");
+		Run("3: return");
 		Assert.NotNull(Find("Select"));
 		host.Load(1);
 		MenuElement.ChoixButon = 3;

@@ -81,6 +81,19 @@ public class PlayerTests : Play
 		Run("q", "space", "20:");
 		Assert.Equal(7, MoveJoueur2.iNbvie2);
 		Assert.Equal(new Vector2(-30, 0), Find("Bullet1(Clone)").GetComponent<Rigidbody2D>().velocity);
+
+		// A strike on the opponent in front fires no projectile, whoever else is in range behind.
+		Match(4, false);
+		Run("160:");
+		string[][] keys = { new[] { "d", "space", "2", "3", "4" }, new[] { "right", "return", "1", "3", "4" }, new[] { "j", "u", "1", "2", "4" }, new[] { "v", "x", "1", "2", "3" } };
+		for (int n = 1; n <= 4; n++)
+		{
+			string[] key = keys[n - 1];
+			int strikes = Count("Strike(Clone)");
+			Run(key[0], "at:Player" + n + "(Clone):3:-0.4 at:Player" + key[2] + "(Clone):4:-0.4 at:Player" + key[3] + "(Clone):2:-0.4 at:Player" + key[4] + "(Clone):1.5:-0.4", key[1], "20:");
+			Assert.Equal(strikes + 1, Count("Strike(Clone)"));
+			Assert.Null(Find("Bullet" + n + "(Clone)"));
+		}
 	}
 
 	[Fact]
@@ -143,19 +156,15 @@ public class PlayerTests : Play
 	}
 
 	[Fact]
-	public void TeamProjectilesPassTheirOwnTeamsLayer()
+	public void TeamProjectilesPassTheirOwnTeamWhileBothTeamsFire()
 	{
 		Match(4, true);
-		Run("160:", "space", "20:");
-		Assert.Contains((9, 10), Physics2D.ignoredLayerPairs);
-		Assert.DoesNotContain((9, 11), Physics2D.ignoredLayerPairs);
-		Run("return", "20:");
-		Assert.Contains((9, 11), Physics2D.ignoredLayerPairs);
-		Assert.DoesNotContain((9, 10), Physics2D.ignoredLayerPairs);
-		Match(2, false);
-		Run("160:", "space", "20:");
-		Assert.DoesNotContain((9, 10), Physics2D.ignoredLayerPairs);
-		Assert.DoesNotContain((9, 11), Physics2D.ignoredLayerPairs);
+		Run("160:", "space", "20:", "return", "20:");
+		Run("hit:Bullet1(Clone):Team3(Clone)", "hit:Bullet2(Clone):Team4(Clone)");
+		Assert.Equal(9, MoveJoueur3.iNbvie3);
+		Assert.Equal(9, MoveJoueur4.iNbvie3);
+		Run("hit:Bullet1(Clone):Team2(Clone)");
+		Assert.Equal(8, MoveJoueur2.iNbvie2);
 	}
 
 	[Fact]

@@ -74,11 +74,12 @@ namespace UnityEngine
 	}
 
 	/// <summary>
-	/// Keeps which layer pairs ignore each other.
+	/// Keeps which layer pairs and which collider pairs ignore each other.
 	/// </summary>
 	public static class Physics2D
 	{
 		static readonly SortedSet<(int, int)> ignored = new SortedSet<(int, int)>();
+		static readonly HashSet<(Collider2D, Collider2D)> ignoredColliders = new HashSet<(Collider2D, Collider2D)>();
 
 		public static IEnumerable<(int, int)> ignoredLayerPairs => ignored;
 
@@ -94,6 +95,14 @@ namespace UnityEngine
 				ignored.Remove(pair);
 			}
 		}
+
+		public static void IgnoreCollision(Collider2D collider1, Collider2D collider2)
+		{
+			ignoredColliders.Add((collider1, collider2));
+			ignoredColliders.Add((collider2, collider1));
+		}
+
+		public static bool GetIgnoreCollision(Collider2D collider1, Collider2D collider2) => ignoredColliders.Contains((collider1, collider2));
 	}
 
 	public class Renderer : Component
@@ -148,10 +157,15 @@ namespace UnityEngine
 	}
 
 	/// <summary>
-	/// The other party of a trigger contact, handed to OnTriggerEnter2D and OnTriggerExit2D.
+	/// An object's collider, and the other party of a trigger contact, handed to OnTriggerEnter2D
+	/// and OnTriggerExit2D.
 	/// </summary>
 	public class Collider2D : Behaviour
 	{
+		public Collider2D()
+		{
+		}
+
 		public Collider2D(GameObject other)
 		{
 			gameObject = other;

@@ -104,6 +104,11 @@ namespace UnityEngine
 
 		public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
 
+		/// <summary>
+		/// The first active object of the scene with the tag, or null.
+		/// </summary>
+		public static GameObject FindWithTag(string tag) => PlayerLoop.objects.FirstOrDefault(go => go.tag == tag && !go.destroyed && go.activeInHierarchy);
+
 		public T AddComponent<T>() where T : Component, new() => (T)AddComponent(typeof(T));
 
 		public Component AddComponent(Type type)

@@ -129,6 +129,7 @@ namespace UnityEngine
 		public static bool GetKey(string name) => held.Contains(name);
 		public static bool GetKey(KeyCode key) => GetKey(key.ToString().ToLowerInvariant());
 		public static bool GetKeyDown(string name) => held.Contains(name) && !before.Contains(name);
+		public static bool GetKeyDown(KeyCode key) => GetKeyDown(key.ToString().ToLowerInvariant());
 		public static bool GetButtonDown(string buttonName) => GetKeyDown(buttonName);
 	}
 
