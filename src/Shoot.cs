@@ -46,7 +46,7 @@ public class Shoot : MonoBehaviour {
                 // facing left.
                 if (MoveJoueur.Posx < MoveJoueur2.Posx && MoveJoueur.Shoot_Rotate == 1)
                 {
-                    Transform bouleut = (Transform)Instantiate(createprefabCac);
+                    Transform bouleut = Instantiate(createprefabCac);
                     bouleut.position = new Vector3(this.transform.position.x + 1, this.transform.position.y, transform.position.z);
                     // A scale of -1 on x mirrors the strike effect to face right.
                     bouleut.GetComponent<Transform>().localScale = new Vector2(-1, 1);
@@ -61,7 +61,7 @@ public class Shoot : MonoBehaviour {
                 }
                 else if (MoveJoueur.Posx > MoveJoueur2.Posx && MoveJoueur.Shoot_Rotate != 1)
                 {
-                    Transform bouleut = (Transform)Instantiate(createprefabCac);
+                    Transform bouleut = Instantiate(createprefabCac);
                     bouleut.position = new Vector3(this.transform.position.x - 1, this.transform.position.y, transform.position.z);
                     Tirnormal = false;
                     MoveJoueur2.iNbvie2 -= 2;
@@ -83,7 +83,7 @@ public class Shoot : MonoBehaviour {
             {
                 if (MoveJoueur.Posx < MoveJoueur3.Posx&& MoveJoueur.Shoot_Rotate == 1)
                 {
-                    Transform bouleut = (Transform)Instantiate(createprefabCac);
+                    Transform bouleut = Instantiate(createprefabCac);
                     bouleut.position = new Vector3(this.transform.position.x + 1, this.transform.position.y, transform.position.z);
                     bouleut.GetComponent<Transform>().localScale = new Vector2(-1, 1);
                     Tirnormal = false;
@@ -94,7 +94,7 @@ public class Shoot : MonoBehaviour {
                 }
                 else if (MoveJoueur.Posx > MoveJoueur3.Posx && MoveJoueur.Shoot_Rotate != 1)
                 {
-                    Transform bouleut = (Transform)Instantiate(createprefabCac);
+                    Transform bouleut = Instantiate(createprefabCac);
                     bouleut.position = new Vector3(this.transform.position.x - 1, this.transform.position.y, transform.position.z);
                     Tirnormal = false;
                     MoveJoueur3.iNbvie3 -= 2;
@@ -108,7 +108,7 @@ public class Shoot : MonoBehaviour {
             {
                 if (MoveJoueur.Posx < MoveJoueur4.Posx && MoveJoueur.Shoot_Rotate == 1)
                 {
-                    Transform bouleut = (Transform)Instantiate(createprefabCac);
+                    Transform bouleut = Instantiate(createprefabCac);
                     bouleut.position = new Vector3(this.transform.position.x + 1, this.transform.position.y, transform.position.z);
                     bouleut.GetComponent<Transform>().localScale = new Vector2(-1, 1);
                     Tirnormal = false;
@@ -119,7 +119,7 @@ public class Shoot : MonoBehaviour {
                 }
                 else if (MoveJoueur.Posx > MoveJoueur4.Posx && MoveJoueur.Shoot_Rotate != 1)
                 {
-                    Transform bouleut = (Transform)Instantiate(createprefabCac);
+                    Transform bouleut = Instantiate(createprefabCac);
                     bouleut.position = new Vector3(this.transform.position.x - 1, this.transform.position.y, transform.position.z);
                     Tirnormal = false;
                     MoveJoueur4.iNbvie3 -= 2;
@@ -139,7 +139,7 @@ public class Shoot : MonoBehaviour {
                 // Rotate 1 fires right, 2 fires left and 3 fires up, each at speed 30 from one
                 // unit out. Any other value leaves the spawned projectile at its prefab position
                 // with no velocity set.
-                Transform go2 = (Transform)Instantiate(createprefab);
+                Transform go2 = Instantiate(createprefab);
 
                 if (MoveJoueur.Shoot_Rotate == 1)
                 {

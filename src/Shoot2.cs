@@ -40,7 +40,7 @@ public class Shoot2 : MonoBehaviour {
                 // and any other value counts as facing left.
                 if (MoveJoueur2.Posx < MoveJoueur.Posx&& MoveJoueur2.Shoot_RotateJoueur2 == 1)
                 {
-                Transform bouleut = (Transform)Instantiate(createprefabCac);
+                Transform bouleut = Instantiate(createprefabCac);
                 bouleut.position = new Vector3(this.transform.position.x + 1, this.transform.position.y, transform.position.z);
                 bouleut.GetComponent<Transform>().localScale = new Vector2(-1, 1);
                 Tirnormal = false;
@@ -53,7 +53,7 @@ public class Shoot2 : MonoBehaviour {
                 }
                 else if (MoveJoueur2.Posx > MoveJoueur.Posx && MoveJoueur2.Shoot_RotateJoueur2 != 1)
                 {
-                    Transform bouleut = (Transform)Instantiate(createprefabCac);
+                    Transform bouleut = Instantiate(createprefabCac);
                     bouleut.position = new Vector3(this.transform.position.x - 1, this.transform.position.y, transform.position.z);
                     Tirnormal = false;
                     MoveJoueur.iNbvie -= 2;
@@ -72,7 +72,7 @@ public class Shoot2 : MonoBehaviour {
                 {
                     if (MoveJoueur2.Posx < MoveJoueur3.Posx && MoveJoueur2.Shoot_RotateJoueur2 == 1)
                     {
-                    Transform bouleut = (Transform)Instantiate(createprefabCac);
+                    Transform bouleut = Instantiate(createprefabCac);
                     bouleut.position = new Vector3(this.transform.position.x + 1, this.transform.position.y, transform.position.z);
                     bouleut.GetComponent<Transform>().localScale = new Vector2(-1, 1);
                     Tirnormal = false;
@@ -83,7 +83,7 @@ public class Shoot2 : MonoBehaviour {
                 }
                     else if (MoveJoueur2.Posx > MoveJoueur3.Posx && MoveJoueur2.Shoot_RotateJoueur2 != 1)
                     {
-                        Transform bouleut = (Transform)Instantiate(createprefabCac);
+                        Transform bouleut = Instantiate(createprefabCac);
                         bouleut.position = new Vector3(this.transform.position.x - 1, this.transform.position.y, transform.position.z);
                         Tirnormal = false;
                         MoveJoueur3.iNbvie3 -= 2;
@@ -99,7 +99,7 @@ public class Shoot2 : MonoBehaviour {
             {
                 if (MoveJoueur2.Posx < MoveJoueur4.Posx&& MoveJoueur2.Shoot_RotateJoueur2 == 1)
                 {
-                    Transform bouleut = (Transform)Instantiate(createprefabCac);
+                    Transform bouleut = Instantiate(createprefabCac);
                     bouleut.position = new Vector3(this.transform.position.x + 1, this.transform.position.y, transform.position.z);
                     bouleut.GetComponent<Transform>().localScale = new Vector2(-1, 1);
                     Tirnormal = false;
@@ -110,7 +110,7 @@ public class Shoot2 : MonoBehaviour {
                 }
                 else if (MoveJoueur2.Posx > MoveJoueur4.Posx && MoveJoueur2.Shoot_RotateJoueur2 != 1)
                 {
-                    Transform bouleut = (Transform)Instantiate(createprefabCac);
+                    Transform bouleut = Instantiate(createprefabCac);
                     bouleut.position = new Vector3(this.transform.position.x - 1, this.transform.position.y, transform.position.z);
                     Tirnormal = false;
                     MoveJoueur4.iNbvie3 -= 2;
@@ -126,7 +126,7 @@ public class Shoot2 : MonoBehaviour {
             // 2 and 3 give right, left and up at speed 30.
             if (Tirnormal == true)
             { 
-			Transform go2 = (Transform)Instantiate(createprefab);
+			Transform go2 = Instantiate(createprefab);
 				
 				if (MoveJoueur2.Shoot_RotateJoueur2 == 1) {
 					

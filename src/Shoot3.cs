@@ -41,7 +41,7 @@ public class Shoot3 : MonoBehaviour {
                 // is treated as facing left.
                 if (MoveJoueur3.Posx < MoveJoueur.Posx&& MoveJoueur3.Shoot_RotateJoueur3 == 1)
                 {
-                Transform bouleut = (Transform)Instantiate(createprefabCac);
+                Transform bouleut = Instantiate(createprefabCac);
                 bouleut.position = new Vector3(this.transform.position.x + 1, this.transform.position.y, transform.position.z);
                 bouleut.GetComponent<Transform>().localScale = new Vector2(-1, 1);
                 Tirnormal = false;
@@ -54,7 +54,7 @@ public class Shoot3 : MonoBehaviour {
                 }
                 else if (MoveJoueur3.Posx > MoveJoueur.Posx && MoveJoueur3.Shoot_RotateJoueur3 != 1)
                 {
-                    Transform bouleut = (Transform)Instantiate(createprefabCac);
+                    Transform bouleut = Instantiate(createprefabCac);
                     bouleut.position = new Vector3(this.transform.position.x - 1, this.transform.position.y, transform.position.z);
                     Tirnormal = false;
                     MoveJoueur.iNbvie -= 2;
@@ -74,7 +74,7 @@ public class Shoot3 : MonoBehaviour {
                 {
                     if (MoveJoueur3.Posx < MoveJoueur2.Posx && MoveJoueur3.Shoot_RotateJoueur3 == 1)
                     {
-                    Transform bouleut = (Transform)Instantiate(createprefabCac);
+                    Transform bouleut = Instantiate(createprefabCac);
                     bouleut.position = new Vector3(this.transform.position.x + 1, this.transform.position.y, transform.position.z);
                     bouleut.GetComponent<Transform>().localScale = new Vector2(-1, 1);
                     Tirnormal = false;
@@ -85,7 +85,7 @@ public class Shoot3 : MonoBehaviour {
                 }
                     else if (MoveJoueur3.Posx > MoveJoueur2.Posx && MoveJoueur3.Shoot_RotateJoueur3 != 1)
                     {
-                        Transform bouleut = (Transform)Instantiate(createprefabCac);
+                        Transform bouleut = Instantiate(createprefabCac);
                         bouleut.position = new Vector3(this.transform.position.x - 1, this.transform.position.y, transform.position.z);
                         Tirnormal = false;
                         MoveJoueur2.iNbvie2 -= 2;
@@ -101,7 +101,7 @@ public class Shoot3 : MonoBehaviour {
             {
                 if (MoveJoueur3.Posx < MoveJoueur4.Posx && MoveJoueur3.Shoot_RotateJoueur3 == 1)
                 {
-                    Transform bouleut = (Transform)Instantiate(createprefabCac);
+                    Transform bouleut = Instantiate(createprefabCac);
                     bouleut.position = new Vector3(this.transform.position.x + 1, this.transform.position.y, transform.position.z);
                     bouleut.GetComponent<Transform>().localScale = new Vector2(-1, 1);
                     Tirnormal = false;
@@ -112,7 +112,7 @@ public class Shoot3 : MonoBehaviour {
                 }
                 else if (MoveJoueur3.Posx > MoveJoueur4.Posx && MoveJoueur3.Shoot_RotateJoueur3 != 1)
                 {
-                    Transform bouleut = (Transform)Instantiate(createprefabCac);
+                    Transform bouleut = Instantiate(createprefabCac);
                     bouleut.position = new Vector3(this.transform.position.x - 1, this.transform.position.y, transform.position.z);
                     Tirnormal = false;
                     MoveJoueur4.iNbvie3 -= 2;
@@ -126,7 +126,7 @@ public class Shoot3 : MonoBehaviour {
 			// direction.
 			if (Tirnormal == true)
             { 
-			Transform go2 = (Transform)Instantiate(createprefab);
+			Transform go2 = Instantiate(createprefab);
 				
 				if (MoveJoueur3.Shoot_RotateJoueur3 == 1) {
 					

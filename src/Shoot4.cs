@@ -38,7 +38,7 @@ public class Shoot4 : MonoBehaviour {
                 // value counts as left.
                 if (MoveJoueur4.Posx < MoveJoueur.Posx&& MoveJoueur4.Shoot_RotateJoueur3 == 1)
                 {
-                Transform bouleut = (Transform)Instantiate(createprefabCac);
+                Transform bouleut = Instantiate(createprefabCac);
                 bouleut.position = new Vector3(this.transform.position.x + 1, this.transform.position.y, transform.position.z);
                 bouleut.GetComponent<Transform>().localScale = new Vector2(-1, 1);
                 Tirnormal = false;
@@ -50,7 +50,7 @@ public class Shoot4 : MonoBehaviour {
                 }
                 else if (MoveJoueur4.Posx > MoveJoueur.Posx && MoveJoueur4.Shoot_RotateJoueur3 != 1)
                 {
-                    Transform bouleut = (Transform)Instantiate(createprefabCac);
+                    Transform bouleut = Instantiate(createprefabCac);
                     bouleut.position = new Vector3(this.transform.position.x - 1, this.transform.position.y, transform.position.z);
                     Tirnormal = false;
                     MoveJoueur.iNbvie -= 2;
@@ -70,7 +70,7 @@ public class Shoot4 : MonoBehaviour {
                 {
                     if (MoveJoueur4.Posx < MoveJoueur2.Posx && MoveJoueur4.Shoot_RotateJoueur3 == 1)
                     {
-                    Transform bouleut = (Transform)Instantiate(createprefabCac);
+                    Transform bouleut = Instantiate(createprefabCac);
                     bouleut.position = new Vector3(this.transform.position.x + 1, this.transform.position.y, transform.position.z);
                     bouleut.GetComponent<Transform>().localScale = new Vector2(-1, 1);
                     Tirnormal = false;
@@ -81,7 +81,7 @@ public class Shoot4 : MonoBehaviour {
                 }
                     else if (MoveJoueur4.Posx > MoveJoueur2.Posx && MoveJoueur4.Shoot_RotateJoueur3 != 1)
                     {
-                        Transform bouleut = (Transform)Instantiate(createprefabCac);
+                        Transform bouleut = Instantiate(createprefabCac);
                         bouleut.position = new Vector3(this.transform.position.x - 1, this.transform.position.y, transform.position.z);
                         Tirnormal = false;
                         MoveJoueur2.iNbvie2 -= 2;
@@ -96,7 +96,7 @@ public class Shoot4 : MonoBehaviour {
             {
                 if (MoveJoueur4.Posx < MoveJoueur3.Posx && MoveJoueur4.Shoot_RotateJoueur3 == 1)
                 {
-                    Transform bouleut = (Transform)Instantiate(createprefabCac);
+                    Transform bouleut = Instantiate(createprefabCac);
                     bouleut.position = new Vector3(this.transform.position.x + 1, this.transform.position.y, transform.position.z);
                     bouleut.GetComponent<Transform>().localScale = new Vector2(-1, 1);
                     Tirnormal = false;
@@ -107,7 +107,7 @@ public class Shoot4 : MonoBehaviour {
                 }
                 else if (MoveJoueur4.Posx > MoveJoueur3.Posx && MoveJoueur4.Shoot_RotateJoueur3 != 1)
                 {
-                    Transform bouleut = (Transform)Instantiate(createprefabCac);
+                    Transform bouleut = Instantiate(createprefabCac);
                     bouleut.position = new Vector3(this.transform.position.x - 1, this.transform.position.y, transform.position.z);
                     Tirnormal = false;
                     MoveJoueur3.iNbvie3 -= 2;
@@ -120,7 +120,7 @@ public class Shoot4 : MonoBehaviour {
             // Fires the projectile at speed 30 right, left or up when the flag is still true.
             if (Tirnormal == true)
             { 
-			Transform go2 = (Transform)Instantiate(createprefab);
+			Transform go2 = Instantiate(createprefab);
 				
 				if (MoveJoueur4.Shoot_RotateJoueur3 == 1) {
 					
