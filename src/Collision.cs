@@ -148,13 +148,13 @@ public class Collision : MonoBehaviour {
 				if (gameObject.tag == "Player4")
 				{
 					// Player 4 keeps its life count in a field named iNbvie3 on MoveJoueur4.
-					if (MoveJoueur4.iNbvie3 < 9 && MoveJoueur4.iNbvie3 > 0)
+					if (MoveJoueur4.iNbvie4 < 9 && MoveJoueur4.iNbvie4 > 0)
 					{
-						MoveJoueur4.iNbvie3 += 20;
+						MoveJoueur4.iNbvie4 += 20;
 					}
-					if (MoveJoueur4.iNbvie3 > 9)
+					if (MoveJoueur4.iNbvie4 > 9)
 					{
-						MoveJoueur4.iNbvie3 = 9;
+						MoveJoueur4.iNbvie4 = 9;
 					}
 				}
 			}
@@ -236,7 +236,7 @@ public class Collision : MonoBehaviour {
 
 				if (gameObject.tag == "Player4")
 				{
-					MoveJoueur4.SautJoueur3 = 2;
+					MoveJoueur4.SautJoueur4 = 2;
 					MoveJoueur4.anim_Perso.SetBool("bJump", false);
 					MoveJoueur4.anim_Perso.SetBool("bDouble", false);
 				}
@@ -457,7 +457,7 @@ public class Collision : MonoBehaviour {
 
 				if (gameObject.tag == "Player4")
 				{
-					MoveJoueur4.SautJoueur3 = 2;
+					MoveJoueur4.SautJoueur4 = 2;
 					MoveJoueur4.anim_Perso.SetBool("bJump", false);
 					MoveJoueur4.anim_Perso.SetBool("bDouble", false);
 				}
@@ -523,7 +523,7 @@ public class Collision : MonoBehaviour {
 
 				if (gameObject.tag == "Player4")
 				{
-					MoveJoueur4.SautJoueur3 = 1;
+					MoveJoueur4.SautJoueur4 = 1;
 				}
 			}
 		}
@@ -583,7 +583,7 @@ public class Collision : MonoBehaviour {
 
 				if (gameObject.tag == "Player4")
 				{
-					MoveJoueur4.SautJoueur3 = 1;
+					MoveJoueur4.SautJoueur4 = 1;
 				}
 			}
 		}

@@ -26,8 +26,8 @@ public class GameLaunch : MonoBehaviour {
 		{
 			Shoot.Loading = true;
 			Shoot2.Loading2 = true;
-			Shoot3.Loading2 = true;
-			Shoot4.Loading2 = true;
+			Shoot3.Loading3 = true;
+			Shoot4.Loading4 = true;
 		}
 
 		if (Time.time > creationTime + LaunchTime)

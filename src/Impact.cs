@@ -139,7 +139,7 @@ public class Impact : MonoBehaviour {
 							coll.gameObject.GetComponent<Rigidbody2D>().isKinematic = true;
 							coll.gameObject.GetComponent<Rigidbody2D>().isKinematic = false;
 						}
-						else if (coll.gameObject.tag == "Player4" && (MoveJoueur4.Delay_Imuj3 > -0.3f || MoveJoueur4.anim_Perso.GetBool("bBlock") == true))
+						else if (coll.gameObject.tag == "Player4" && (MoveJoueur4.Delay_Imuj4 > -0.3f || MoveJoueur4.anim_Perso.GetBool("bBlock") == true))
 						{
 							BoolBlock = true;
 							
@@ -213,9 +213,9 @@ public class Impact : MonoBehaviour {
 							}
 							else if (coll.gameObject.tag == "Player4") 
 							{
-								MoveJoueur4.iNbvie3 --;
-								MoveJoueur4.Statue_Damagej3 = true;
-								MoveJoueur4.Delay_Imuj3 = 0.0f;
+								MoveJoueur4.iNbvie4 --;
+								MoveJoueur4.Statue_Damagej4 = true;
+								MoveJoueur4.Delay_Imuj4 = 0.0f;
 							}
 
 						}

@@ -36,8 +36,8 @@ public class Lifeplayer : MonoBehaviour
 			GetComponent<SpriteRenderer> ().sprite = FullLife [MoveJoueur3.iNbvie3 - 1];
 		}
 	
-		if (PlayerLife == 4 && MoveJoueur4.iNbvie3 > 0) {
-			GetComponent<SpriteRenderer> ().sprite = FullLife [MoveJoueur4.iNbvie3 - 1];
+		if (PlayerLife == 4 && MoveJoueur4.iNbvie4 > 0) {
+			GetComponent<SpriteRenderer> ().sprite = FullLife [MoveJoueur4.iNbvie4 - 1];
 		}
 
 		if (InitialisationPerso.DeuxVsDeux == false) 
@@ -56,13 +56,13 @@ public class Lifeplayer : MonoBehaviour
 						GameLaunch.LaunchTime = 3.3f;
 						Shoot.Loading = false;
 						Shoot2.Loading2 = false;
-						Shoot3.Loading2 = false;
-						Shoot4.Loading2 = false;
+						Shoot3.Loading3 = false;
+						Shoot4.Loading4 = false;
 					
 						MoveJoueur.iNbvie = 9;
 						MoveJoueur2.iNbvie2 = 9;
 						MoveJoueur3.iNbvie3 = 9;
-						MoveJoueur4.iNbvie3 = 9;
+						MoveJoueur4.iNbvie4 = 9;
 						
 						MoveJoueur.iJoueurDead = 0;
 						MoveJoueur2.iJoueurDead = 0;
@@ -81,13 +81,13 @@ public class Lifeplayer : MonoBehaviour
 						GameLaunch.LaunchTime = 3.3f;
 						Shoot.Loading = false;
 						Shoot2.Loading2 = false;
-						Shoot3.Loading2 = false;
-						Shoot4.Loading2 = false;
+						Shoot3.Loading3 = false;
+						Shoot4.Loading4 = false;
 					
 						MoveJoueur.iNbvie = 9;
 						MoveJoueur2.iNbvie2 = 9;
 						MoveJoueur3.iNbvie3 = 9;
-						MoveJoueur4.iNbvie3 = 9;
+						MoveJoueur4.iNbvie4 = 9;
 						
 						MoveJoueur.iJoueurDead = 0;
 						MoveJoueur2.iJoueurDead = 0;
@@ -114,13 +114,13 @@ public class Lifeplayer : MonoBehaviour
 					GameLaunch.LaunchTime = 3.3f;
 					Shoot.Loading = false;
 					Shoot2.Loading2 = false;
-					Shoot3.Loading2 = false;
-					Shoot4.Loading2 = false;
+					Shoot3.Loading3 = false;
+					Shoot4.Loading4 = false;
 					
 					MoveJoueur.iNbvie = 9;
 					MoveJoueur2.iNbvie2 = 9;
 					MoveJoueur3.iNbvie3 = 9;
-					MoveJoueur4.iNbvie3 = 9;
+					MoveJoueur4.iNbvie4 = 9;
 					
 					MoveJoueur.iJoueurDead = 0;
 					MoveJoueur2.iJoueurDead = 0;
@@ -138,13 +138,13 @@ public class Lifeplayer : MonoBehaviour
 					GameLaunch.LaunchTime = 3.3f;
 					Shoot.Loading = false;
 					Shoot2.Loading2 = false;
-					Shoot3.Loading2 = false;
-					Shoot4.Loading2 = false;
+					Shoot3.Loading3 = false;
+					Shoot4.Loading4 = false;
 					
 					MoveJoueur.iNbvie = 9;
 					MoveJoueur2.iNbvie2 = 9;
 					MoveJoueur3.iNbvie3 = 9;
-					MoveJoueur4.iNbvie3 = 9;
+					MoveJoueur4.iNbvie4 = 9;
 					
 					MoveJoueur.iJoueurDead = 0;
 					MoveJoueur2.iJoueurDead = 0;
@@ -169,7 +169,7 @@ public class Lifeplayer : MonoBehaviour
 						// A pickup is due every 700 frames and only if some player has fewer than
 						// 6 lives. Only PlayerLife 1 spawns it, so several displays never drop
 						// duplicates.
-						if(MoveJoueur.iNbvie < 6 || MoveJoueur2.iNbvie2 < 6 || MoveJoueur3.iNbvie3 < 6 || MoveJoueur4.iNbvie3 < 6)
+						if(MoveJoueur.iNbvie < 6 || MoveJoueur2.iNbvie2 < 6 || MoveJoueur3.iNbvie3 < 6 || MoveJoueur4.iNbvie4 < 6)
 						{
 							if (PlayerLife == 1)
 							{
@@ -193,7 +193,7 @@ public class Lifeplayer : MonoBehaviour
 				if (InitialisationPerso.JoueurTeam1 != 0 && InitialisationPerso.JoueurTeam2 != 0) {
 					if (TimerLife > 700) {
 						
-						if(MoveJoueur.iNbvie < 6 || MoveJoueur2.iNbvie2 < 6 || MoveJoueur3.iNbvie3 < 6 || MoveJoueur4.iNbvie3 < 6)
+						if(MoveJoueur.iNbvie < 6 || MoveJoueur2.iNbvie2 < 6 || MoveJoueur3.iNbvie3 < 6 || MoveJoueur4.iNbvie4 < 6)
 						{
 							if (PlayerLife == 1)
 							{

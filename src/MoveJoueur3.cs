@@ -67,7 +67,7 @@ public class MoveJoueur3 : MonoBehaviour {
     /// Resets jumps, damage, animator flags, lives to 9 and the dead flag. anim_Perso must already
     /// be set by an Update call.
     /// </summary>
-    public static void Relauch2()
+    public static void Relauch3()
     {
         SautJoueur3 = 0;
         Statue_Damagej3 = false;
@@ -243,9 +243,9 @@ public class MoveJoueur3 : MonoBehaviour {
 
 
 
-                // Needs a jump left, Shoot3.Delay2 below zero and more than 0.2 s since the last
+                // Needs a jump left, Shoot3.Delay3 below zero and more than 0.2 s since the last
                 // jump.
-                if (SautJoueur3 > 0 && Shoot3.Delay2 < 0 && TimerJump > 0.2)
+                if (SautJoueur3 > 0 && Shoot3.Delay3 < 0 && TimerJump > 0.2)
                 {
                     anim_Perso.SetBool("bBlock", false);
                     // Toggling isKinematic on and off clears the current velocity, so each jump

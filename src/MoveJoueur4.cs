@@ -7,10 +7,9 @@ using UnityEngine;
 public class MoveJoueur4 : MonoBehaviour {
 
     /// <summary>
-    /// Jumps left for player four. The field names come from the player-three script but are
-    /// separate statics.
+    /// Jumps left for player four.
     /// </summary>
-    public static int SautJoueur3;
+    public static int SautJoueur4;
     public float fspeedJoueur3 = 50f;
     public Vector2 JumpJoueur3 = new Vector2(50f,50f);
     public Transform createprefabSw;
@@ -29,15 +28,15 @@ public class MoveJoueur4 : MonoBehaviour {
 
     public static Animator anim_Perso;
 
-    public static int iNbvie3 = 9;
-    public static bool Statue_Damagej3 = false;
+    public static int iNbvie4 = 9;
+    public static bool Statue_Damagej4 = false;
 
-    public static int Shoot_RotateJoueur3 = 2;
-    public static float Delay_Imuj3 = -10f;
+    public static int Shoot_RotateJoueur4 = 2;
+    public static float Delay_Imuj4 = -10f;
     public static float delayimufoudre = -0f;
     public static int iRepoussement = 0;
 
-    private int iNbFlip3 = 0;
+    private int iNbFlip4 = 0;
     
     public static float compteurlock = -10f;
     public static float compteurpowaa = -10f;
@@ -48,18 +47,18 @@ public class MoveJoueur4 : MonoBehaviour {
 
     private int Move_Sound = 0;
 
-    public static void Relauch2()
+    public static void Relauch4()
     {
-        SautJoueur3 = 0;
-        Statue_Damagej3 = false;
-        Delay_Imuj3 = -10f;
+        SautJoueur4 = 0;
+        Statue_Damagej4 = false;
+        Delay_Imuj4 = -10f;
         
 
         anim_Perso.SetBool("bMove", false);
         anim_Perso.SetBool("bSide", false);
         anim_Perso.SetBool("bJump", false);
         anim_Perso.SetBool("bDouble", false);
-        iNbvie3 = 9;
+        iNbvie4 = 9;
         iJoueurDead = 0;
 
 
@@ -83,7 +82,7 @@ public class MoveJoueur4 : MonoBehaviour {
     {
 
 
-        // Sets the static Animator each frame. Relauch2 needs at least one Update to have run.
+        // Sets the static Animator each frame. Relauch4 needs at least one Update to have run.
         anim_Perso = GetComponent<Animator>();
 
         TimerJump += Time.deltaTime / 1 * 1;
@@ -129,23 +128,23 @@ public class MoveJoueur4 : MonoBehaviour {
         timej4grill -= 0.05f;
 
 
-        if (iNbFlip3 % 2 == 0)
+        if (iNbFlip4 % 2 == 0)
         {
-            Shoot_RotateJoueur3 = 2;
+            Shoot_RotateJoueur4 = 2;
         }
         else
         {
-            Shoot_RotateJoueur3 = 1;
+            Shoot_RotateJoueur4 = 1;
         }
 
-        if (Delay_Imuj3 < 0)
+        if (Delay_Imuj4 < 0)
         {
-            Statue_Damagej3 = false;
+            Statue_Damagej4 = false;
         }
 
         // Falls 0.01 a frame. Damage ends once it goes negative.
-        Delay_Imuj3 = Delay_Imuj3 - 0.01f;
-        anim_Perso.SetBool("bDamage", Statue_Damagej3);
+        Delay_Imuj4 = Delay_Imuj4 - 0.01f;
+        anim_Perso.SetBool("bDamage", Statue_Damagej4);
         
 
 
@@ -156,7 +155,7 @@ public class MoveJoueur4 : MonoBehaviour {
 
 
         // Input is blocked while the sign is up (Bouge not 0) or when no lives are left.
-        if ((MovePencarte.Bouge == 0) && (iNbvie3 > 0))
+        if ((MovePencarte.Bouge == 0) && (iNbvie4 > 0))
         {
 
             if ((Input.GetButtonDown("tauntj4") == true) || (Input.GetKeyDown("b") == true))
@@ -189,7 +188,7 @@ public class MoveJoueur4 : MonoBehaviour {
                 anim_Perso.SetBool("bMove", true);
                 anim_Perso.SetBool("bSide", false);
                 transform.Translate(new Vector2(1, 0) * fspeedJoueur3 * Time.deltaTime);
-                if (Shoot_RotateJoueur3 == 2)
+                if (Shoot_RotateJoueur4 == 2)
                 {
                     
            
@@ -213,7 +212,7 @@ public class MoveJoueur4 : MonoBehaviour {
                 anim_Perso.SetBool("bTaunt", false);
                 anim_Perso.SetBool("bMove", true);
                 anim_Perso.SetBool("bSide", true);
-                if (Shoot_RotateJoueur3 == 1)
+                if (Shoot_RotateJoueur4 == 1)
                 { Flip(); }
                 transform.Translate(new Vector2(-1, 0) * fspeedJoueur3 * Time.deltaTime);
 
@@ -223,17 +222,17 @@ public class MoveJoueur4 : MonoBehaviour {
             if ((Input.GetButtonDown("Shootj4") == true) || (Input.GetKeyDown("f") == true))
             {
 
-                    // Needs a jump left, Shoot4.Delay2 below zero and more than 0.2 s since the
+                    // Needs a jump left, Shoot4.Delay4 below zero and more than 0.2 s since the
                     // last jump.
-                    if (SautJoueur3 > 0 && Shoot4.Delay2 < 0 && TimerJump > 0.2) {
+                    if (SautJoueur4 > 0 && Shoot4.Delay4 < 0 && TimerJump > 0.2) {
                         anim_Perso.SetBool("bBlock", false);
                         // Toggling kinematic clears velocity, so every jump gets the same push.
                         GetComponent<Rigidbody2D>().isKinematic = true;
                         GetComponent<Rigidbody2D>().isKinematic = false;
                         GetComponent<Rigidbody2D>().AddForce(JumpJoueur3);
-                        SautJoueur3 -= 1;
-                        if (SautJoueur3 == 0) { anim_Perso.SetBool("bDouble", true); }
-                        if (Shoot_RotateJoueur3 == 1)
+                        SautJoueur4 -= 1;
+                        if (SautJoueur4 == 0) { anim_Perso.SetBool("bDouble", true); }
+                        if (Shoot_RotateJoueur4 == 1)
                         {
                             createmyprefab(-0.3f, false);
                         }
@@ -275,7 +274,7 @@ public class MoveJoueur4 : MonoBehaviour {
     else
         {
             // Counted once per death, using iJoueurDead.
-            if ((iNbvie3 < 1) && (iJoueurDead == 0))
+            if ((iNbvie4 < 1) && (iJoueurDead == 0))
             {
                 if (InitialisationPerso.DeuxVsDeux == true)
                 {
@@ -289,7 +288,7 @@ public class MoveJoueur4 : MonoBehaviour {
                 perso_Death2.position = new Vector3(transform.position.x, transform.position.y, transform.position.z);
 
 
-                if (Shoot_RotateJoueur3 == 1)
+                if (Shoot_RotateJoueur4 == 1)
                 {
                     // Mirrors the death effect when facing 1.
                     perso_Death2.localScale = new Vector3(-0.8f, transform.localScale.y, transform.localScale.z);
@@ -334,9 +333,9 @@ public class MoveJoueur4 : MonoBehaviour {
 
 
 
-            iNbvie3 -= 1;
-            Statue_Damagej3 = true;
-            Delay_Imuj3 = 0f;
+            iNbvie4 -= 1;
+            Statue_Damagej4 = true;
+            Delay_Imuj4 = 0f;
 
         }
 
@@ -346,7 +345,7 @@ public class MoveJoueur4 : MonoBehaviour {
 
 
     /// <summary>
-    /// kind true is walk dust. Otherwise single-jump art when SautJoueur3 is 1, else double-jump
+    /// kind true is walk dust. Otherwise single-jump art when SautJoueur4 is 1, else double-jump
     /// art with +0.2 x.
     /// </summary>
     private void createmyprefab(float decalage, bool kind)
@@ -372,7 +371,7 @@ public class MoveJoueur4 : MonoBehaviour {
 
         }
 
-        else if (SautJoueur3 == 1)
+        else if (SautJoueur4 == 1)
         {
             if (decalage < 0)
             {
@@ -452,7 +451,7 @@ public class MoveJoueur4 : MonoBehaviour {
     /// </summary>
     private void Flip()
     {
-        iNbFlip3++;
+        iNbFlip4++;
         Vector3 temp = transform.localScale;
         temp.x *= -1;
         transform.localScale = temp;

@@ -62,7 +62,7 @@ public class MovePencarte : MonoBehaviour {
 
                 }
 
-                else if (MoveJoueur4.iNbvie3 > 0)
+                else if (MoveJoueur4.iNbvie4 > 0)
                 {
                     gameObject.GetComponent<SpriteRenderer>().sprite = Joueur4Win;
                     anim2.SetBool("bMonter", true);

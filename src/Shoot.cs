@@ -112,9 +112,9 @@ public class Shoot : MonoBehaviour {
                     bouleut.position = new Vector3(this.transform.position.x + 1, this.transform.position.y, transform.position.z);
                     bouleut.GetComponent<Transform>().localScale = new Vector2(-1, 1);
                     Tirnormal = false;
-                    MoveJoueur4.iNbvie3 -= 2;
-                    MoveJoueur4.Statue_Damagej3 = true;
-                    MoveJoueur4.Delay_Imuj3 = 0;
+                    MoveJoueur4.iNbvie4 -= 2;
+                    MoveJoueur4.Statue_Damagej4 = true;
+                    MoveJoueur4.Delay_Imuj4 = 0;
                     MoveJoueur4.iRepoussement = 1;
                 }
                 else if (MoveJoueur.Posx > MoveJoueur4.Posx && MoveJoueur.Shoot_Rotate != 1)
@@ -122,9 +122,9 @@ public class Shoot : MonoBehaviour {
                     Transform bouleut = Instantiate(createprefabCac);
                     bouleut.position = new Vector3(this.transform.position.x - 1, this.transform.position.y, transform.position.z);
                     Tirnormal = false;
-                    MoveJoueur4.iNbvie3 -= 2;
-                    MoveJoueur4.Statue_Damagej3 = true;
-                    MoveJoueur4.Delay_Imuj3 = 0;
+                    MoveJoueur4.iNbvie4 -= 2;
+                    MoveJoueur4.Statue_Damagej4 = true;
+                    MoveJoueur4.Delay_Imuj4 = 0;
                     MoveJoueur4.iRepoussement = 2;
                 }
             }

@@ -103,9 +103,9 @@ public class Shoot2 : MonoBehaviour {
                     bouleut.position = new Vector3(this.transform.position.x + 1, this.transform.position.y, transform.position.z);
                     bouleut.GetComponent<Transform>().localScale = new Vector2(-1, 1);
                     Tirnormal = false;
-                    MoveJoueur4.iNbvie3 -= 2;
-                    MoveJoueur4.Statue_Damagej3 = true;
-                    MoveJoueur4.Delay_Imuj3 = 0;
+                    MoveJoueur4.iNbvie4 -= 2;
+                    MoveJoueur4.Statue_Damagej4 = true;
+                    MoveJoueur4.Delay_Imuj4 = 0;
                     MoveJoueur4.iRepoussement = 1;
                 }
                 else if (MoveJoueur2.Posx > MoveJoueur4.Posx && MoveJoueur2.Shoot_RotateJoueur2 != 1)
@@ -113,9 +113,9 @@ public class Shoot2 : MonoBehaviour {
                     Transform bouleut = Instantiate(createprefabCac);
                     bouleut.position = new Vector3(this.transform.position.x - 1, this.transform.position.y, transform.position.z);
                     Tirnormal = false;
-                    MoveJoueur4.iNbvie3 -= 2;
-                    MoveJoueur4.Statue_Damagej3 = true;
-                    MoveJoueur4.Delay_Imuj3 = 0;
+                    MoveJoueur4.iNbvie4 -= 2;
+                    MoveJoueur4.Statue_Damagej4 = true;
+                    MoveJoueur4.Delay_Imuj4 = 0;
                     MoveJoueur4.iRepoussement = 2;
                 }
             }

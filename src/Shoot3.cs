@@ -1,22 +1,20 @@
 using UnityEngine;
 
 /// <summary>
-/// Player three's attack. It keeps its own static Delay2 and Loading2, separate from the fields of
-/// the same name in Shoot2.
+/// Player three's attack. It keeps its own static Delay3 and Loading3.
 /// </summary>
 public class Shoot3 : MonoBehaviour {
 	public Transform createprefab;
 	public Transform createprefabCac;
 	/// <summary>
-	/// Static and shared across Shoot3 instances. It is independent of Shoot2.Delay2 despite the
-	/// identical name.
+	/// Static and shared across Shoot3 instances. It is independent of Shoot2.Delay2.
 	/// </summary>
-	public static float Delay2;
+	public static float Delay3;
 	private Animator anim_Perso;
 	/// <summary>
 	/// Player three's attack input is ignored unless this is true. It is set outside this class.
 	/// </summary>
-	public static bool Loading2;
+	public static bool Loading3;
 	public float fSpeed = 2000F;
 
 	void Start () {
@@ -27,11 +25,11 @@ public class Shoot3 : MonoBehaviour {
 	void Update () {
 		anim_Perso = GetComponent<Animator>();
 		// Fixed 0.1 drop per frame, so timing depends on the frame rate.
-		Delay2 -= 0.1f;
+		Delay3 -= 0.1f;
         bool Tirnormal = true;
-        // The hit resolves while Delay2 is between 0.1 and 0.2, about 8 to 9 frames after the
+        // The hit resolves while Delay3 is between 0.1 and 0.2, about 8 to 9 frames after the
         // press.
-        if (Delay2 > 0.1f && Delay2 < 0.2f)
+        if (Delay3 > 0.1f && Delay3 < 0.2f)
         {
             // Players three and one are teammates in 2v2, so this pair is skipped then. Squared
             // distance under 4 means within 2 units per axis.
@@ -105,9 +103,9 @@ public class Shoot3 : MonoBehaviour {
                     bouleut.position = new Vector3(this.transform.position.x + 1, this.transform.position.y, transform.position.z);
                     bouleut.GetComponent<Transform>().localScale = new Vector2(-1, 1);
                     Tirnormal = false;
-                    MoveJoueur4.iNbvie3 -= 2;
-                    MoveJoueur4.Statue_Damagej3 = true;
-                    MoveJoueur4.Delay_Imuj3 = 0;
+                    MoveJoueur4.iNbvie4 -= 2;
+                    MoveJoueur4.Statue_Damagej4 = true;
+                    MoveJoueur4.Delay_Imuj4 = 0;
                     MoveJoueur4.iRepoussement = 1;
                 }
                 else if (MoveJoueur3.Posx > MoveJoueur4.Posx && MoveJoueur3.Shoot_RotateJoueur3 != 1)
@@ -115,9 +113,9 @@ public class Shoot3 : MonoBehaviour {
                     Transform bouleut = Instantiate(createprefabCac);
                     bouleut.position = new Vector3(this.transform.position.x - 1, this.transform.position.y, transform.position.z);
                     Tirnormal = false;
-                    MoveJoueur4.iNbvie3 -= 2;
-                    MoveJoueur4.Statue_Damagej3 = true;
-                    MoveJoueur4.Delay_Imuj3 = 0;
+                    MoveJoueur4.iNbvie4 -= 2;
+                    MoveJoueur4.Statue_Damagej4 = true;
+                    MoveJoueur4.Delay_Imuj4 = 0;
                     MoveJoueur4.iRepoussement = 2;
                 }
             }
@@ -154,17 +152,17 @@ public class Shoot3 : MonoBehaviour {
 		if (Input.GetButtonDown ("Jump3")||Input.GetKeyDown("u"))
         {
 			if(Statue_Anim == false){
-				if (Loading2 == true) {
+				if (Loading3 == true) {
 					anim_Perso.SetBool ("bBlock", false);
-					// Restarts the countdown. The attack animation ends after Delay2 falls below
+					// Restarts the countdown. The attack animation ends after Delay3 falls below
 					// -0.6.
-					Delay2 = 1;
+					Delay3 = 1;
 
 					Gestion_Anm_Shoot (true);
 				}
 			}
 		}
-		if (Delay2 < -0.6) {
+		if (Delay3 < -0.6) {
 			Gestion_Anm_Shoot (false);
 		}
 	}

@@ -29,7 +29,7 @@ public class MatchTests : Play
 		Run("149:");
 		Assert.False(Shoot.Loading);
 		Run("2:");
-		Assert.True(Shoot.Loading && Shoot2.Loading2 && Shoot3.Loading2 && Shoot4.Loading2);
+		Assert.True(Shoot.Loading && Shoot2.Loading2 && Shoot3.Loading3 && Shoot4.Loading4);
 		Run("40:");
 		Assert.NotNull(Find("Icon"));
 		Run("3:");
@@ -100,7 +100,7 @@ public class MatchTests : Play
 	public void AfterATeamMatchReturnDoesNothingAndEscapeGoesBackToCharacterSelect()
 	{
 		Match(4, true);
-		MoveJoueur2.iNbvie2 = MoveJoueur4.iNbvie3 = 0;
+		MoveJoueur2.iNbvie2 = MoveJoueur4.iNbvie4 = 0;
 		Run("102:", "return", "");
 		Assert.NotNull(Find("Sign"));
 		Run("3: escape");
@@ -134,7 +134,7 @@ public class MatchTests : Play
 		{
 			Match(players, teams);
 			MoveJoueur.iNbvie = out1 ? 0 : 9;
-			MoveJoueur2.iNbvie2 = MoveJoueur4.iNbvie3 = out2 ? 0 : 9;
+			MoveJoueur2.iNbvie2 = MoveJoueur4.iNbvie4 = out2 ? 0 : 9;
 			MoveJoueur3.iNbvie3 = out3 ? 0 : 9;
 			Run("2:");
 			Assert.Equal(sign, Find("Sign").GetComponent<SpriteRenderer>().sprite.name);

@@ -30,13 +30,13 @@ public abstract class Play
 	{
 		MenuPerso.NombreJoueurMenu = players;
 		MenuPerso.ChoixModeJeux = teams;
-		MoveJoueur.iNbvie = MoveJoueur2.iNbvie2 = MoveJoueur3.iNbvie3 = MoveJoueur4.iNbvie3 = 9;
+		MoveJoueur.iNbvie = MoveJoueur2.iNbvie2 = MoveJoueur3.iNbvie3 = MoveJoueur4.iNbvie4 = 9;
 		MoveJoueur.iJoueurDead = MoveJoueur2.iJoueurDead = MoveJoueur3.iJoueurDead = MoveJoueur4.iJoueurDead = 0;
-		MoveJoueur.Delay_Imu = MoveJoueur2.Delay_Imuj2 = MoveJoueur3.Delay_Imuj3 = MoveJoueur4.Delay_Imuj3 = -10;
+		MoveJoueur.Delay_Imu = MoveJoueur2.Delay_Imuj2 = MoveJoueur3.Delay_Imuj3 = MoveJoueur4.Delay_Imuj4 = -10;
 		MoveJoueur.Posx = MoveJoueur2.Posx = MoveJoueur3.Posx = MoveJoueur4.Posx = 0;
 		MoveJoueur.Posy = MoveJoueur2.Posy = MoveJoueur3.Posy = MoveJoueur4.Posy = 0;
 		MovePencarte.Bouge = 0;
-		Shoot.Loading = Shoot2.Loading2 = Shoot3.Loading2 = Shoot4.Loading2 = false;
+		Shoot.Loading = Shoot2.Loading2 = Shoot3.Loading3 = Shoot4.Loading4 = false;
 		host.Load(3);
 	}
 

@@ -162,7 +162,7 @@ public class PlayerTests : Play
 		Run("160:", "space", "20:", "return", "20:");
 		Run("hit:Bullet1(Clone):Team3(Clone)", "hit:Bullet2(Clone):Team4(Clone)");
 		Assert.Equal(9, MoveJoueur3.iNbvie3);
-		Assert.Equal(9, MoveJoueur4.iNbvie3);
+		Assert.Equal(9, MoveJoueur4.iNbvie4);
 		Run("hit:Bullet1(Clone):Team2(Clone)");
 		Assert.Equal(8, MoveJoueur2.iNbvie2);
 	}
