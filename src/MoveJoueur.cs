@@ -250,8 +250,6 @@ public class MoveJoueur : MonoBehaviour
             Death.position = new Vector3(transform.position.x, transform.position.y, transform.position.z);
             if (Shoot_Rotate == 1)
             {
-                Vector3 theScale = Death.localScale;
-                theScale.x = -0.8f;
                 Death.localScale = new Vector3(-0.8f, transform.localScale.y, transform.localScale.z);
             }
             GetComponent < Rigidbody2D>().isKinematic = true;
@@ -286,11 +284,11 @@ public class MoveJoueur : MonoBehaviour
     {
         if (way)
         {
-            Transform sw = Instantiate(createprefabSoundr);
+            Instantiate(createprefabSoundr);
         }
         else
         {
-            Transform sj = Instantiate(createprefabSoundl);
+            Instantiate(createprefabSoundl);
         }
     }
 
@@ -358,8 +356,8 @@ public class MoveJoueur : MonoBehaviour
         theScale.x *= -1;
         transform.localScale = theScale;
 
-        Vector3 name = transform.GetChild(0).localScale;
-        name.x *= -1;
-        transform.GetChild(0).localScale = name;
+        Vector3 childScale = transform.GetChild(0).localScale;
+        childScale.x *= -1;
+        transform.GetChild(0).localScale = childScale;
     }
 }

@@ -227,9 +227,7 @@ public class MoveJoueur2 : MonoBehaviour
             Death.position = new Vector3(transform.position.x, transform.position.y, transform.position.z);
             if (Shoot_RotateJoueur2 == 1)
             {
-                Vector3 theScale = Death.localScale;
-                theScale.x = -0.8f;
-                Death.localScale = new Vector3(theScale.x, transform.localScale.y, transform.localScale.z);
+                Death.localScale = new Vector3(-0.8f, transform.localScale.y, transform.localScale.z);
             }
             GetComponent<Rigidbody2D>().isKinematic = true;
             // Freeze and park off stage instead of destroying the object.
@@ -263,11 +261,11 @@ public class MoveJoueur2 : MonoBehaviour
     {
         if (way)
         {
-            Transform sw = Instantiate(createprefabSoundr);
+            Instantiate(createprefabSoundr);
         }
         else
         {
-            Transform sj = Instantiate(createprefabSoundl);
+            Instantiate(createprefabSoundl);
         }
     }
     /// <summary>
@@ -333,8 +331,8 @@ public class MoveJoueur2 : MonoBehaviour
         theScale.x *= -1;
         transform.localScale = theScale;
 
-        Vector3 name = transform.GetChild(0).localScale;
-        name.x *= -1;
-        transform.GetChild(0).localScale = name;
+        Vector3 childScale = transform.GetChild(0).localScale;
+        childScale.x *= -1;
+        transform.GetChild(0).localScale = childScale;
     }
 }

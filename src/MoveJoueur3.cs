@@ -462,12 +462,12 @@ public class MoveJoueur3 : MonoBehaviour {
     {
         if (way == true)
         {
-            Transform missile_Soundr = Instantiate(createprefabSoundr);
+            Instantiate(createprefabSoundr);
 
         }
         else
         {
-            Transform missile_Soundl = Instantiate(createprefabSoundl);
+            Instantiate(createprefabSoundl);
 
 
         }

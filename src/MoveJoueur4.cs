@@ -425,12 +425,12 @@ public class MoveJoueur4 : MonoBehaviour {
     {
         if (way == true)
         {
-            Transform missile_Soundr = Instantiate(createprefabSoundr);
+            Instantiate(createprefabSoundr);
 
         }
         else
         {
-            Transform missile_Soundl = Instantiate(createprefabSoundl);
+            Instantiate(createprefabSoundl);
 
 
         }

@@ -195,9 +195,7 @@ public class Shoot : MonoBehaviour {
     /// </summary>
     public static float distance(float x,float y)
     {
-       
-        float distance = ((x - y) * (x - y));
-        return distance;
+        return (x - y) * (x - y);
     }
 
 }
