@@ -4,7 +4,4 @@ using UnityEngine;
 /// Empty component; it holds no state or behaviour.
 /// </summary>
 public class Count : MonoBehaviour {
-
-	public Count()
-	{}
 }

@@ -6,9 +6,6 @@ using UnityEngine;
 /// </summary>
 public class testvideo : MonoBehaviour {
 	// Use this for initialization
-	public testvideo () {
-	
-	}
 	void Start(){
 		((MovieTexture)this.GetComponent<Renderer>().material.mainTexture).Play ();
 	}
