@@ -147,7 +147,6 @@ public class Collision : MonoBehaviour {
 
 				if (gameObject.tag == "Player4")
 				{
-					// Player 4 keeps its life count in a field named iNbvie3 on MoveJoueur4.
 					if (MoveJoueur4.iNbvie4 < 9 && MoveJoueur4.iNbvie4 > 0)
 					{
 						MoveJoueur4.iNbvie4 += 20;
